@@ -8,7 +8,7 @@ public class AnimateSize : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        GameObject myButton = gameObject;
+        UkuranButton = gameObject;
 
     }
 
