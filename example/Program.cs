@@ -23,7 +23,7 @@ public static class Program
         }
     }
 
-    /// <summary>Carries out one typed command and returns what it prints.</summary>
+    // Carries out one typed command and returns what it prints.
     public static string Command(string line)
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);

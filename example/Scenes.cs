@@ -1,5 +1,4 @@
-// The host's part, as Unity's scene files would do it: a builder for each scene that the scripts
-// load, making the objects that they look up and setting their inspector fields. Art is left out.
+// The host's part, as Unity's scene files: each scene's objects and inspector fields, with no art.
 using System;
 using System.Reflection;
 using UnityEngine;

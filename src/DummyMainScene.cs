@@ -42,7 +42,7 @@ public class DummyMainScene : MonoBehaviour
 
         // Three enemies through, or one flagged hit, loads the game-over scene; checked every
         // frame.
-        if (CountUpToDie == 3 || JustDie == true)
+        if (CountUpToDie >= 3 || JustDie == true)
         {
             SceneManager.LoadScene(4);
         }

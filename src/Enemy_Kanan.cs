@@ -29,7 +29,7 @@ public class Enemy_Kanan : MonoBehaviour
         if (tabrak.gameObject.tag == "Gun" && Input.GetMouseButton(0))
         {
             move = false;
-            mati.Play();
+            AudioSource.PlayClipAtPoint(mati.clip, transform.position);
             // Destroying triggers Nilaiku.OnDestroy on this object, which scores the kill.
             Destroy(gameObject);
         }

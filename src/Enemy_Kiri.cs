@@ -30,7 +30,7 @@ public class Enemy_Kiri : MonoBehaviour
         if (tabrak.gameObject.tag == "Gun" && Input.GetMouseButton(0))
         {
             move = false;
-            mati.Play();
+            AudioSource.PlayClipAtPoint(mati.clip, transform.position);
             // Destruction is what awards score through Nilaiku.OnDestroy.
             Destroy(gameObject);
         }

@@ -44,6 +44,11 @@ public class Nilaiku : MonoBehaviour
 
     void OnDestroy()
     {
+        // Enemies left when the scene unloads were not killed.
+        if (!gameObject.scene.isLoaded)
+        {
+            return;
+        }
         Teriak.Play();
         // Adds this kill to the running score held by UiHandle on the main camera.
         UpdateSkor = PanelSkor.GetComponent<UiHandle>().SkorSaatIni + ScoreAbsolut;

@@ -27,8 +27,11 @@ public class Shoot : MonoBehaviour
         if (Input.GetMouseButton(0))
         {
             OnMouseDown();
-            // Restarted each held frame, so the sound replays continually while firing.
-            suara_tembak.Play();
+            // Started again once it ends, so the sound repeats while firing.
+            if (!suara_tembak.isPlaying)
+            {
+                suara_tembak.Play();
+            }
         }
         else
         {

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The engine is static: one test at a time. One test a job of ../shared/JOBS.md, played as the example does.
+// The engine is static: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class JobTests
@@ -30,8 +30,7 @@ public class JobTests
     static GameObject Enemy(string prefab, float x, float y) =>
         Object.Instantiate(Engine.objects.First(g => g.name == prefab), new Vector3(x, y, 0), Quaternion.identity);
 
-    // Runs the game frame by frame; each enemy is noted where and when it appears, then put aside
-    // so that none reaches a buoy.
+    // Runs the frames, noting each enemy where and when it appears, then setting it aside.
     static List<(string name, float x, float y, float time)> Play(int frames)
     {
         var spawned = new List<(string, float, float, float)>();
@@ -152,7 +151,7 @@ public class JobTests
         Assert.Contains(enemy, Engine.objects); // with the button up nothing dies
         string played = Do("show", "down", "wait 0.02", "show");
         Assert.DoesNotContain(enemy, Engine.objects);
-        Assert.Contains("Belanda Kanan(Clone), TiangBenderaDummy", played);
+        Assert.Contains("One shot audio, TiangBenderaDummy", played);
         Transform ghost = Find("Hantu(Clone)").transform;
         Assert.Equal(0, ghost.position.y);
         Assert.InRange(ghost.position.x, 7.3f, 8);
@@ -228,7 +227,9 @@ public class JobTests
         Do("mouse -8 3", "down", "wait 0.04", "up");
         string score = TextOf("Canvas/PanelSkor/Text");
         Assert.NotEqual("0", score);
-        Do("press DummyOver", "wait 0.04");
+        Enemy("Jepang Kiri", -8, 3);
+        Do("wait 0.02", "show", "press DummyOver", "wait 0.04");
+        Assert.Empty(AudioSource.played); // the enemy left alive was not killed
         Assert.Equal(score, TextOf("Canvas/SkorYangDidapat"));
         Do("press CobaLagi", "wait 0.02", "press DummyGo", "wait 0.04");
         Assert.Equal((3, "0"), (Engine.scene, TextOf("Canvas/SkorYangDidapat")));

@@ -1,6 +1,5 @@
-// A plain stand-in for the Unity engine, written for the scripts in src/: the objects of one
-// scene, their components and the frames that drive them. Only what the scripts call is here,
-// plus what the host (example/) needs to build the scenes, give input and run the frames.
+// A plain stand-in for the Unity engine: what the scripts in src/ call, and what the host
+// (example/) needs to build the scenes, give input and run the frames.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -82,6 +81,7 @@ namespace UnityEngine
 
         public Transform transform { get; }
         public GameObject gameObject => this;
+        public SceneManagement.Scene scene => new SceneManagement.Scene { isLoaded = Engine.scene >= 0 };
         public bool activeSelf { get; private set; } = true;
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
@@ -101,12 +101,12 @@ namespace UnityEngine
             return part;
         }
 
-        /// <summary>Finds an active object by its name, or by its path from a root object.</summary>
+        // An active object by its name, or by its path from a root.
         public static GameObject Find(string name) =>
             Engine.objects.FirstOrDefault(g => g.activeInHierarchy && (name.Contains('/') ? Engine.Path(g) : g.name) == name);
     }
 
-    /// <summary>The host's side: the loaded scene, a builder for each scene index and the frames.</summary>
+    // The host's side: the loaded scene, a builder a scene index and the frames.
     public static class Engine
     {
         public static readonly List<GameObject> objects = new List<GameObject>();
@@ -155,10 +155,11 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Unloads the scene (OnDisable to all, then OnDestroy to all) and builds the one asked for.</summary>
+        // Unloads the scene (OnDisable, then OnDestroy, to all) and builds the one asked for.
         public static void Load(int index)
         {
             List<MonoBehaviour> old = Scripts(objects);
+            scene = -1;
             Each(old, "OnDisable");
             Each(old, "OnDestroy");
             objects.Clear();
@@ -267,9 +268,14 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
+    public struct Scene
+    {
+        public bool isLoaded;
+    }
+
     public static class SceneManager
     {
-        /// <summary>The load takes effect at the end of the frame.</summary>
+        // It takes effect at the end of the frame.
         public static void LoadScene(int sceneBuildIndex)
         {
             Engine.next = sceneBuildIndex;

@@ -1,5 +1,4 @@
-// A plain stand-in for the Unity engine, written for the scripts in src/: the values, components
-// and services that they call, with no renderer, sound device or disk.
+// The Unity stand-in's values, components and services: no renderer, sound device or disk.
 using System;
 using System.Collections.Generic;
 
@@ -137,7 +136,7 @@ namespace UnityEngine
         public Vector3 ScreenToWorldPoint(Vector3 position) => position;
     }
 
-    /// <summary>A circle of the given radius about its object's position.</summary>
+    // A circle of this radius about its object.
     public class Collider2D : Behaviour
     {
         public float radius = 0.5f;
@@ -163,13 +162,25 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        /// <summary>The names of the objects that played, for the host to report.</summary>
+        // Who played, for the host to report.
         public static readonly List<string> played = new List<string>();
+        // No sound device: a sound ends as it starts.
+        public bool isPlaying;
+        public AudioClip clip;
 
         public void Play()
         {
             played.Add(gameObject.name);
         }
+
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+        {
+            played.Add("One shot audio");
+        }
+    }
+
+    public class AudioClip : Object
+    {
     }
 
     public class RectTransform : Component
