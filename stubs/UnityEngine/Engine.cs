@@ -106,7 +106,7 @@ namespace UnityEngine
             Engine.objects.FirstOrDefault(g => g.activeInHierarchy && (name.Contains('/') ? Engine.Path(g) : g.name) == name);
     }
 
-    // The host's side: the loaded scene, a builder a scene index and the frames.
+    // The host's side: the loaded scene, a builder per scene index and the frames.
     public static class Engine
     {
         public static readonly List<GameObject> objects = new List<GameObject>();
