@@ -11,7 +11,7 @@ public class Belanda_Kanan : MonoBehaviour
     {
         // Spawn point on the right edge at height -1; paired with Belanda_Kiri at x = -8.
         Vector3 hadir = new Vector3(8, -1, 0);
-        GameObject newEnemy = Instantiate(enemy, hadir, Quaternion.identity) as GameObject;
+        Instantiate(enemy, hadir, Quaternion.identity);
     }
 
     private System.Collections.IEnumerator SpawnObject(float seconds)

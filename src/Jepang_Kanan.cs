@@ -10,7 +10,7 @@ public class Jepang_Kanan : MonoBehaviour
     void NewSpawn()
     {
         Vector3 hadir = new Vector3(8, -1, 0);
-        GameObject newEnemy = Instantiate(enemy, hadir, Quaternion.identity) as GameObject;
+        Instantiate(enemy, hadir, Quaternion.identity);
     }
 
     private System.Collections.IEnumerator SpawnObject(float seconds)

@@ -11,7 +11,7 @@ public class Jepang_Kiri : MonoBehaviour
     {
         // Spawns on the left edge at (-8, -1).
         Vector3 hadir = new Vector3(-8, -1, 0);
-        GameObject newEnemy = Instantiate(enemy, hadir, Quaternion.identity) as GameObject;
+        Instantiate(enemy, hadir, Quaternion.identity);
     }
 
     private System.Collections.IEnumerator SpawnObject(float seconds)
