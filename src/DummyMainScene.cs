@@ -19,7 +19,7 @@ public class DummyMainScene : MonoBehaviour
     {
         ReadyText = GameObject.Find("Canvas/Ready");
         StartText = GameObject.Find("Canvas/Start");
-        StartText.gameObject.SetActive(false);
+        StartText.SetActive(false);
         Cursor.visible = false;
     }
 

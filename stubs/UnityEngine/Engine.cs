@@ -80,7 +80,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get; }
-        public GameObject gameObject => this;
         public SceneManagement.Scene scene => new SceneManagement.Scene { isLoaded = Engine.scene >= 0 };
         public bool activeSelf { get; private set; } = true;
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
