@@ -5,7 +5,7 @@ public class HealthBuoy : MonoBehaviour
     GameObject Health1;
     GameObject Health2;
     GameObject Health3;
-    GameObject CountUp;
+    GameObject KameraUtama;
     [SerializeField]
     bool IniTiang;
 
@@ -15,7 +15,7 @@ public class HealthBuoy : MonoBehaviour
         Health1 = GameObject.Find("Canvas/Health1");
         Health2 = GameObject.Find("Canvas/Health2");
         Health3 = GameObject.Find("Canvas/Health3");
-        CountUp = GameObject.Find("Main Camera");
+        KameraUtama = GameObject.Find("Main Camera");
     }
 
     // Update is called once per frame
@@ -49,13 +49,13 @@ public class HealthBuoy : MonoBehaviour
             // A hit on an object marked IniTiang ends the game at once, whatever lives are left.
             if (IniTiang == true)
             {
-                CountUp.GetComponent<DummyMainScene>().JustDie = true;
+                KameraUtama.GetComponent<DummyMainScene>().JustDie = true;
                 
             }
 
 
             // Three hits reach the limit DummyMainScene checks to load game over.
-            CountUp.GetComponent<DummyMainScene>().CountUpToDie = CountUp.GetComponent<DummyMainScene>().CountUpToDie + 1;
+            KameraUtama.GetComponent<DummyMainScene>().CountUpToDie = KameraUtama.GetComponent<DummyMainScene>().CountUpToDie + 1;
 
         }
     }

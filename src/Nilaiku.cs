@@ -4,7 +4,7 @@ using UnityEngine;
 public class Nilaiku : MonoBehaviour
 {
     GameObject TiangAcuan;
-    GameObject PanelSkor;
+    GameObject KameraUtama;
     [SerializeField]
     GameObject Hantu;
     float Score;
@@ -22,7 +22,7 @@ public class Nilaiku : MonoBehaviour
     void Start()
     {
         TiangAcuan = GameObject.Find("TiangBenderaDummy");
-        PanelSkor = GameObject.Find("Main Camera");
+        KameraUtama = GameObject.Find("Main Camera");
         PosisiTiang = TiangAcuan.transform.position.x;
         Teriak =  TiangAcuan.GetComponent<AudioSource>();
     }
@@ -51,8 +51,8 @@ public class Nilaiku : MonoBehaviour
         }
         Teriak.Play();
         // Adds this kill to the running score held by UiHandle on the main camera.
-        UpdateSkor = PanelSkor.GetComponent<UiHandle>().SkorSaatIni + ScoreAbsolut;
-        PanelSkor.GetComponent<UiHandle>().SkorSaatIni = UpdateSkor;
+        UpdateSkor = KameraUtama.GetComponent<UiHandle>().SkorSaatIni + ScoreAbsolut;
+        KameraUtama.GetComponent<UiHandle>().SkorSaatIni = UpdateSkor;
         // The ghost appears at the enemy's last x, at height 0.
         Instantiate(Hantu, new Vector3(PosisiKu, 0, 0), Quaternion.identity);
     }
