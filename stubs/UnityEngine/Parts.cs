@@ -165,7 +165,7 @@ namespace UnityEngine
         // Who played, for the host to report.
         public static readonly List<string> played = new List<string>();
         // No sound device: a sound ends as it starts.
-        public bool isPlaying;
+        public bool isPlaying => false;
         public AudioClip clip;
 
         public void Play()
